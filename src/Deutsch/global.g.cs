@@ -270,8 +270,8 @@ namespace Deutsch {
                     {
                         ApplyH.Apply((n, 2L));
                         m.Apply(n);
-                        MicrosoftQuantumIntrinsicH.Apply(n[0L]);
-                        var v = MicrosoftQuantumIntrinsicM.Apply(n[0L]);
+                        MicrosoftQuantumIntrinsicH.Apply(n[1L]);
+                        var v = MicrosoftQuantumIntrinsicM.Apply(n[1L]);
                         if (v == global::Microsoft.Quantum.Simulation.Core.Result.Zero)
                         {
                             MicrosoftQuantumIntrinsicMessage.Apply("Is constant!");

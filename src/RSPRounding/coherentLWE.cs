@@ -5,7 +5,6 @@ namespace RSPRounding {
     using System.Linq;
     using System.Threading.Tasks;
     using System.Numerics;
-    using Microsoft.Quantum.Bitwise;
     using Microsoft.Quantum.Intrinsic;
     using Microsoft.Quantum.Arrays;
     using Microsoft.Quantum.Math;

@@ -6,10 +6,8 @@ namespace Solution {
     using System.Linq;
     using System.Threading.Tasks;
     using Microsoft.Quantum.Simulation.Core;
-    using Microsoft.Quantum.Primitive;
+    using Microsoft.Quantum.Intrinsic;
     using Microsoft.Quantum.Canon;
-    using Microsoft.Quantum.Extensions.Math;
-    using Microsoft.Quantum.Extensions.Convert;
     /// <summary>
     /// Adds into two helper bits a weighted count of the query bits mod 3. Each set bit adds 1 or 2
     /// depending on the parity of its loop index. The state (0,0) means 0, qubit set alone means 1,
@@ -156,7 +154,7 @@ namespace Solution {
         public override void Init() {
             Length = this.Factory.Get<ICallable>(typeof(global::Microsoft.Quantum.Core.Length<>));
             MicrosoftQuantumCanonControlledOnBitString = this.Factory.Get<ICallable>(typeof(global::Microsoft.Quantum.Canon.ControlledOnBitString<>));
-            MicrosoftQuantumPrimitiveX = this.Factory.Get<IUnitary<Qubit>>(typeof(global::Microsoft.Quantum.Primitive.X));
+            MicrosoftQuantumPrimitiveX = this.Factory.Get<IUnitary<Qubit>>(typeof(global::Microsoft.Quantum.Intrinsic.X));
             RangeReverse = this.Factory.Get<ICallable<QRange,QRange>>(typeof(global::Microsoft.Quantum.Core.RangeReverse));
         }
         public override IApplyData __dataIn((IQArray<Qubit>,IQArray<Qubit>) data) => new In(data);

@@ -78,12 +78,12 @@ namespace Solution {
         public override void Init() {
             Allocate = Factory.Get<Allocate>(typeof(Allocate));
             Release = Factory.Get<Release>(typeof(Release));
-            MicrosoftQuantumPrimitiveX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Primitive.X));
+            MicrosoftQuantumPrimitiveX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Intrinsic.X));
             Solve = Factory.Get<IUnitary<(IQArray<Qubit>, Qubit)>>(typeof(Solve));
-            MicrosoftQuantumPrimitiveM = Factory.Get<ICallable<Qubit, Result>>(typeof(Microsoft.Quantum.Primitive.M));
-            MicrosoftQuantumPrimitiveMessage = Factory.Get<ICallable<string, QVoid>>(typeof(Microsoft.Quantum.Primitive.Message));
-            MicrosoftQuantumPrimitiveResetAll = Factory.Get<ICallable<IQArray<Qubit>, QVoid>>(typeof(Microsoft.Quantum.Primitive.ResetAll));
-            MicrosoftQuantumPrimitiveReset = Factory.Get<ICallable<Qubit, QVoid>>(typeof(Microsoft.Quantum.Primitive.Reset));
+            MicrosoftQuantumPrimitiveM = Factory.Get<ICallable<Qubit, Result>>(typeof(Microsoft.Quantum.Intrinsic.M));
+            MicrosoftQuantumPrimitiveMessage = Factory.Get<ICallable<string, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.Message));
+            MicrosoftQuantumPrimitiveResetAll = Factory.Get<ICallable<IQArray<Qubit>, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.ResetAll));
+            MicrosoftQuantumPrimitiveReset = Factory.Get<ICallable<Qubit, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.Reset));
         }
 
         public override IApplyData __dataIn(QVoid data) => data;

@@ -135,7 +135,7 @@ namespace Solution
         public override void Init()
         {
             Length = Factory.Get<ICallable>(typeof(Microsoft.Quantum.Core.Length<>));
-            MicrosoftQuantumPrimitiveX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Primitive.X));
+            MicrosoftQuantumPrimitiveX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Intrinsic.X));
             RangeReverse = Factory.Get<ICallable<QRange, QRange>>(typeof(Microsoft.Quantum.Core.RangeReverse));
         }
 

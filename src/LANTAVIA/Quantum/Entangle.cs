@@ -38,7 +38,7 @@ namespace LANTAVIA.Quantum
             long q0Zeroes = 0L;
             long q1Zeroes = 0L;
             long bothZero = 0L;
-            foreach (long i in new Microsoft.Quantum.Simulation.Core.Range(1L, n))
+            foreach (long i in new Microsoft.Quantum.Simulation.Core.QRange(1L, n))
             {
                 // A fresh pair is allocated and released in each trial, so no state carries over
                 // from one trial to the next.

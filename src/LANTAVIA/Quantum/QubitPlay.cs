@@ -48,7 +48,7 @@ namespace LANTAVIA.Quantum
 
             // Now we'll line the qubits up in a for loop and operate
             // on each of them in turn.
-            foreach (long i in new Microsoft.Quantum.Simulation.Core.Range(1L, n))
+            foreach (long i in new Microsoft.Quantum.Simulation.Core.QRange(1L, n))
             {
                 ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicX).Apply(qs[i - 1L]);
                 ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(qs[i - 1L]);

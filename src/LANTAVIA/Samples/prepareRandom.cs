@@ -343,7 +343,7 @@ namespace LANTAVIA.Samples {
             var testResult = Result.Zero;
             // Range bounds are inclusive, so 0..maxSamples-1 gives exactly maxSamples iterations:
             // 0..99 is 100 draws.
-            foreach (var _ in new Microsoft.Quantum.Simulation.Core.Range(0L, (maxSamples - 1L))) {
+            foreach (var _ in new Microsoft.Quantum.Simulation.Core.QRange(0L, (maxSamples - 1L))) {
                 // Each iteration allocates and releases its own qubit inside NextRandomBit, so no
                 // state carries over between samples. Only the latest result is kept in
                 // testResult.
