@@ -37,25 +37,33 @@ namespace Microsoft.Quantum.Intrinsic
         internal static Complex[] Dagger(Complex[] m) => new[] { Complex.Conjugate(m[0]), Complex.Conjugate(m[2]), Complex.Conjugate(m[1]), Complex.Conjugate(m[3]) };
     }
 
-    /// <summary>A unitary given by one matrix on one target qubit: Adjoint applies its conjugate transpose, Controlled adds the controls.</summary>
-    public abstract class Gate<I> : Unitary<I>
+    /// <summary>A unitary whose four bodies are one method, told the extra controls and whether to apply the adjoint.</summary>
+    public abstract class SimulatedUnitary<I> : Unitary<I>
     {
-        protected Gate(IOperationFactory m) : base(m) { }
+        protected SimulatedUnitary(IOperationFactory m) : base(m) { }
 
-        internal abstract (IEnumerable<Qubit>, Qubit, Complex[]) Decompose(I args);
-
-        private QVoid Apply(IQArray<Qubit> controls, I args, bool adjoint)
-        {
-            var (own, target, matrix) = Decompose(args);
-            ((QuantumSimulator)Factory).ApplyGate(Qubit.Concat(controls, own), target, adjoint ? Matrices.Dagger(matrix) : matrix);
-            return QVoid.Instance;
-        }
+        internal abstract QVoid Apply(IQArray<Qubit> controls, I args, bool adjoint);
 
         public override Func<I, QVoid> Body => args => Apply(null, args, false);
         public override Func<I, QVoid> AdjointBody => args => Apply(null, args, true);
         public override Func<(IQArray<Qubit>, I), QVoid> ControlledBody => args => Apply(args.Item1, args.Item2, false);
         public override Func<(IQArray<Qubit>, I), QVoid> ControlledAdjointBody => args => Apply(args.Item1, args.Item2, true);
         public override void Init() { }
+    }
+
+    /// <summary>A unitary given by one matrix on one target qubit: Adjoint applies its conjugate transpose, Controlled adds the controls.</summary>
+    public abstract class Gate<I> : SimulatedUnitary<I>
+    {
+        protected Gate(IOperationFactory m) : base(m) { }
+
+        internal abstract (IEnumerable<Qubit>, Qubit, Complex[]) Decompose(I args);
+
+        internal override QVoid Apply(IQArray<Qubit> controls, I args, bool adjoint)
+        {
+            var (own, target, matrix) = Decompose(args);
+            ((QuantumSimulator)Factory).ApplyGate(Qubit.Concat(controls, own), target, adjoint ? Matrices.Dagger(matrix) : matrix);
+            return QVoid.Instance;
+        }
     }
 
     public class X : Gate<Qubit>

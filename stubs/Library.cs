@@ -207,11 +207,11 @@ namespace Microsoft.Quantum.Canon
     }
 
     /// <summary>The quantum Fourier transform of a little-endian register: |x> to 2^(-n/2) Σ_k e^{2πi·x·k/2^n} |k>.</summary>
-    public class QFTLE : Unitary<LittleEndian>
+    public class QFTLE : SimulatedUnitary<LittleEndian>
     {
         public QFTLE(IOperationFactory m) : base(m) { }
 
-        private QVoid Apply(IQArray<Qubit> controls, LittleEndian register, bool adjoint)
+        internal override QVoid Apply(IQArray<Qubit> controls, LittleEndian register, bool adjoint)
         {
             // The textbook circuit on the register read most significant qubit first, then swaps.
             var q = register.Data.Reverse().ToArray();
@@ -234,10 +234,5 @@ namespace Microsoft.Quantum.Canon
             return QVoid.Instance;
         }
 
-        public override Func<LittleEndian, QVoid> Body => r => Apply(null, r, false);
-        public override Func<LittleEndian, QVoid> AdjointBody => r => Apply(null, r, true);
-        public override Func<(IQArray<Qubit>, LittleEndian), QVoid> ControlledBody => c => Apply(c.Item1, c.Item2, false);
-        public override Func<(IQArray<Qubit>, LittleEndian), QVoid> ControlledAdjointBody => c => Apply(c.Item1, c.Item2, true);
-        public override void Init() { }
     }
 }

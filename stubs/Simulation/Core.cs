@@ -56,8 +56,7 @@ namespace Microsoft.Quantum.Simulation.Core
 
     public class OperationInfo<I, O>
     {
-        public OperationInfo(Type operation) { Operation = operation; }
-        public Type Operation { get; }
+        public OperationInfo(Type operation) { }
     }
 
     public abstract class Operation<I, O> : ICallable<I, O>, IApplyData
@@ -77,7 +76,6 @@ namespace Microsoft.Quantum.Simulation.Core
         public O Apply(I args) => Body(args);
         object ICallable.Apply(object args) => Apply((I)Values.CastTo(args, typeof(I)));
         public T Apply<T>(object args) => (T)(object)Apply((I)Values.CastTo(args, typeof(I)));
-        public override string ToString() => ((ICallable)this).FullName;
     }
 
     public abstract class Function<I, O> : Operation<I, O>
@@ -133,7 +131,6 @@ namespace Microsoft.Quantum.Simulation.Core
         public static readonly QVoid Instance = new QVoid();
         private QVoid() { }
         IEnumerable<Qubit> IApplyData.Qubits => null;
-        public override string ToString() => "()";
     }
 
     public enum Result { Zero, One }
@@ -154,7 +151,6 @@ namespace Microsoft.Quantum.Simulation.Core
         public QTuple(T data) { Data = data; }
         public T Data { get; }
         IEnumerable<Qubit> IApplyData.Qubits => Values.QubitsOf(Data);
-        public override string ToString() => Data?.ToString();
     }
 
     public interface IQArray<T> : IEnumerable<T>, IApplyData
@@ -202,7 +198,6 @@ namespace Microsoft.Quantum.Simulation.Core
             for (var i = Start; Step > 0 ? i <= End : i >= End; i += Step) yield return i;
         }
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-        public override string ToString() => Step == 1 ? $"{Start}..{End}" : $"{Start}..{Step}..{End}";
     }
 
     public static class Extensions
