@@ -24,26 +24,24 @@ namespace Microsoft.Quantum.Simulation.Simulators
         /// <summary>Creates each callable once, calls its Init and hands it out again on later calls.</summary>
         public T Get<T>(Type type)
         {
-            if (!callables.TryGetValue(type, out var callable))
+            if (callables.TryGetValue(type, out var callable)) return (T)callable;
+            var constructor = type.IsGenericTypeDefinition ? null : type.GetConstructor(new[] { typeof(IOperationFactory) });
+            if (type.IsGenericTypeDefinition)
             {
-                var constructor = type.IsGenericTypeDefinition ? null : type.GetConstructor(new[] { typeof(IOperationFactory) });
-                if (type.IsGenericTypeDefinition)
-                {
-                    callable = new GenericCallable(this, type);
-                }
-                else if (constructor != null)
-                {
-                    callable = constructor.Invoke(new object[] { this });
-                    callables[type] = callable;
-                    type.GetMethod("Init", Type.EmptyTypes)?.Invoke(callable, null);
-                }
-                else
-                {
-                    var data = type.GetConstructors().Single(c => c.GetParameters().Length == 1).GetParameters()[0].ParameterType;
-                    callable = Activator.CreateInstance(typeof(UdtConstructor<,>).MakeGenericType(data, type), this);
-                }
-                callables[type] = callable;
+                callable = new GenericCallable(this, type);
             }
+            else if (constructor != null)
+            {
+                callable = constructor.Invoke(new object[] { this });
+            }
+            else
+            {
+                var data = type.GetConstructors().Single(c => c.GetParameters().Length == 1).GetParameters()[0].ParameterType;
+                callable = Activator.CreateInstance(typeof(UdtConstructor<,>).MakeGenericType(data, type), this);
+            }
+            // Stored before Init, so that callables whose Init fetches one another find each other.
+            callables[type] = callable;
+            if (constructor != null) type.GetMethod("Init", Type.EmptyTypes)?.Invoke(callable, null);
             return (T)callable;
         }
 
@@ -79,14 +77,14 @@ namespace Microsoft.Quantum.Simulation.Simulators
             {
                 throw new InvalidOperationException($"Released qubit {qubit} is not in the |0> state.");
             }
-            var position = Position(qubit);
+            var position = new[] { Position(qubit) };
             var shrunk = new Complex[state.Length >> 1];
             for (long k = 0; k < shrunk.Length; k++)
             {
-                shrunk[k] = state[InsertZeros(k, new[] { position })];
+                shrunk[k] = state[InsertZeros(k, position)];
             }
             state = shrunk;
-            qubits.RemoveAt(position);
+            qubits.RemoveAt(position[0]);
         }
 
         /// <summary>Applies the 2x2 matrix {m00, m01, m10, m11} to the target on the basis states where every control is 1.</summary>
