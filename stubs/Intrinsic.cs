@@ -192,15 +192,15 @@ namespace Microsoft.Quantum.Intrinsic
     public class Reset : Operation<Qubit, QVoid>
     {
         public Reset(IOperationFactory m) : base(m) { }
+        protected ICallable<Qubit, Result> MResetZ { get; set; }
 
         public override Func<Qubit, QVoid> Body => q =>
         {
-            var simulator = (QuantumSimulator)Factory;
-            if (simulator.MeasureParity(new[] { q }) == Result.One) simulator.ApplyGate(null, q, Matrices.X);
+            MResetZ.Apply(q);
             return QVoid.Instance;
         };
 
-        public override void Init() { }
+        public override void Init() { MResetZ = Factory.Get<ICallable<Qubit, Result>>(typeof(Measurement.MResetZ)); }
     }
 
     public class ResetAll : Operation<IQArray<Qubit>, QVoid>
