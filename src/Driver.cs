@@ -78,13 +78,8 @@ namespace QuantumOperations
             }
             if (type == typeof(Qubit) || type == typeof(IQArray<Qubit>) || type == typeof(LittleEndian))
             {
-                if (text.Length == 0 || text.Any(c => c != '0' && c != '1')) throw new FormatException($"not a bit string: {text}");
-                var qubits = simulator.Get<Allocate>(typeof(Allocate)).Apply(text.Length);
+                var qubits = Allocate(simulator, text);
                 allocated.AddRange(qubits);
-                foreach (var q in qubits.Where((q, i) => text[i] == '1'))
-                {
-                    simulator.Get<IUnitary<Qubit>>(typeof(X)).Apply(q);
-                }
                 return type == typeof(Qubit) ? qubits[0] : type == typeof(LittleEndian) ? new LittleEndian(qubits) : qubits;
             }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IQArray<>))
@@ -93,6 +88,18 @@ namespace QuantumOperations
                 return Values.CastTo(Items(text).Select(item => Parse(item, element, simulator, allocated)).ToList(), type);
             }
             throw new ArgumentException($"cannot read an argument of type {type.Name}");
+        }
+
+        /// <summary>Qubits allocated in the basis state the bit string spells, character i for qubit i.</summary>
+        public static IQArray<Qubit> Allocate(QuantumSimulator simulator, string bits)
+        {
+            if (bits.Length == 0 || bits.Any(c => c != '0' && c != '1')) throw new FormatException($"not a bit string: {bits}");
+            var qubits = simulator.Get<Allocate>(typeof(Allocate)).Apply(bits.Length);
+            foreach (var q in qubits.Where((q, i) => bits[i] == '1'))
+            {
+                simulator.Get<IUnitary<Qubit>>(typeof(X)).Apply(q);
+            }
+            return qubits;
         }
 
         /// <summary>The items of a bracketed list, split at the commas outside nested brackets.</summary>

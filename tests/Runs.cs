@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Microsoft.Quantum.Arithmetic;
-using Microsoft.Quantum.Intrinsic;
 using Microsoft.Quantum.Simulation.Core;
 using Microsoft.Quantum.Simulation.Simulators;
 using Xunit;
@@ -40,13 +39,7 @@ namespace Tests
             return (code, output);
         }
 
-        /// <summary>Qubits allocated in the basis state the bit string spells, character i for qubit i.</summary>
-        internal static IQArray<Qubit> Qubits(QuantumSimulator simulator, string bits)
-        {
-            var qubits = simulator.Get<Allocate>(typeof(Allocate)).Apply(bits.Length);
-            foreach (var q in qubits.Where((q, i) => bits[i] == '1')) simulator.Get<IUnitary<Qubit>>(typeof(X)).Apply(q);
-            return qubits;
-        }
+        internal static IQArray<Qubit> Qubits(QuantumSimulator simulator, string bits) => QuantumOperations.Driver.Allocate(simulator, bits);
 
         internal static long Measure(QuantumSimulator simulator, IQArray<Qubit> qubits) =>
             simulator.Get<ICallable<LittleEndian, long>>(typeof(MeasureInteger)).Apply(new LittleEndian(qubits));
