@@ -32,14 +32,14 @@ namespace Tests
         [Fact]
         public void AdjointUndoesTheBody()
         {
+            var qft = Unitary<IQArray<Qubit>>(typeof(RSPRounding.QFTNormal));
             var x = Qubits(sim, "101");
-            Unitary<IQArray<Qubit>>(typeof(RSPRounding.QFTNormal)).Apply(x);
-            Unitary<IQArray<Qubit>>(typeof(RSPRounding.QFTNormal)).Adjoint.Apply(x);
+            qft.Apply(x);
+            qft.Adjoint.Apply(x);
             Assert.Equal(5L, Measure(sim, x));
 
             // The additions act on a register in the Fourier basis, so it is transformed first and back last.
             var (a, b, y) = (Qubits(sim, "110"), Qubits(sim, "010"), Qubits(sim, "100"));
-            var qft = Unitary<IQArray<Qubit>>(typeof(RSPRounding.QFTNormal));
             var add = Unitary<(IQArray<Qubit>, IQArray<Qubit>, long, long)>(typeof(RSPRounding.addRegisters));
             var lwe = Unitary<(Qubit, IQArray<IQArray<Qubit>>, IQArray<Qubit>, long, IQArray<long>, long)>(typeof(RSPRounding.coherentLWE));
             var lweArgs = (Qubits(sim, "1")[0], (IQArray<IQArray<Qubit>>)new QArray<IQArray<Qubit>>(a, b), y, 3L, (IQArray<long>)new QArray<long>(1, 2), 8L);
