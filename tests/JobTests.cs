@@ -130,6 +130,8 @@ namespace Tests
         public void RandomNumbersLieWithinTheBounds()
         {
             for (var i = 0; i < 50; i++) Assert.InRange(Await(RandomeGenerator.getRandome.Run(sim, 3, 9)), 3, 9);
+            // An upper bound that is a power of two needs one bit more than its logarithm.
+            Assert.Equal(new[] { 0L, 1L }, Enumerable.Range(0, 50).Select(_ => Await(RandomeGenerator.getRandome.Run(sim, 0, 1))).Distinct().OrderBy(v => v));
         }
 
         [Fact]

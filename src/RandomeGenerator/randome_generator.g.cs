@@ -53,7 +53,7 @@ namespace RandomeGenerator
         public override global::System.Func<(long, long), long> Body => (__in) => 
         {
             var (lower, upper) = __in;
-            var bitSize = this.MicrosoftQuantumMathCeiling.Apply(this.MicrosoftQuantumMathLg.Apply(this.MicrosoftQuantumConvertIntAsDouble.Apply(upper)));
+            var bitSize = this.MicrosoftQuantumMathCeiling.Apply(this.MicrosoftQuantumMathLg.Apply(this.MicrosoftQuantumConvertIntAsDouble.Apply(upper + 1L)));
             var result = global::Microsoft.Quantum.Simulation.Core.QArray<bool>.Create(bitSize);
             while (true)
             {
