@@ -1,5 +1,5 @@
 namespace PauliGates {
-    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("C:/Users/jdoe/Desktop/Quantum/SingleQubitGates/gates.qs", (Microsoft.Quantum.Simulation.Core.OperationFunctor)0, 70, 93)]
+    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("C:/Users/jdoe/Desktop/Quantum/SingleQubitGates/gates.qs", Microsoft.Quantum.Simulation.Core.OperationFunctor.Body, 70, 93)]
     public class GlobalPhaseI : Microsoft.Quantum.Simulation.Core.Operation<Microsoft.Quantum.Simulation.Core.QVoid, Microsoft.Quantum.Simulation.Core.QVoid>, Microsoft.Quantum.Simulation.Core.ICallable, Microsoft.Quantum.Simulation.Core.IApplyData {
         public GlobalPhaseI(Microsoft.Quantum.Simulation.Core.IOperationFactory m) : base(m) {}
         string Microsoft.Quantum.Simulation.Core.ICallable. Name { get { return "GlobalPhaseI"; } }
@@ -92,7 +92,7 @@ namespace PauliGates {
 
     }
     
-    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("C:/Users/jdoe/Desktop/Quantum/SingleQubitGates/gates.qs", (Microsoft.Quantum.Simulation.Core.OperationFunctor)0, 93, 112)]
+    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("C:/Users/jdoe/Desktop/Quantum/SingleQubitGates/gates.qs", Microsoft.Quantum.Simulation.Core.OperationFunctor.Body, 93, 112)]
     public class PrepareMinus : Microsoft.Quantum.Simulation.Core.Operation<Microsoft.Quantum.Simulation.Core.QVoid, Microsoft.Quantum.Simulation.Core.QVoid>, Microsoft.Quantum.Simulation.Core.ICallable, Microsoft.Quantum.Simulation.Core.IApplyData {
         public PrepareMinus(Microsoft.Quantum.Simulation.Core.IOperationFactory m) : base(m) {}
         string Microsoft.Quantum.Simulation.Core.ICallable. Name { get { return "PrepareMinus"; } }
@@ -162,7 +162,7 @@ namespace PauliGates {
 
     }
     
-    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("C:/Users/jdoe/Desktop/Quantum/SingleQubitGates/gates.qs", (Microsoft.Quantum.Simulation.Core.OperationFunctor)0, 112, -1)]
+    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("C:/Users/jdoe/Desktop/Quantum/SingleQubitGates/gates.qs", Microsoft.Quantum.Simulation.Core.OperationFunctor.Body, 112, -1)]
     public class PauliGates_Demo : Microsoft.Quantum.Simulation.Core.Operation<Microsoft.Quantum.Simulation.Core.QVoid, Microsoft.Quantum.Simulation.Core.QVoid>, Microsoft.Quantum.Simulation.Core.ICallable, Microsoft.Quantum.Simulation.Core.IApplyData {
         public PauliGates_Demo(Microsoft.Quantum.Simulation.Core.IOperationFactory m) : base(m) {}
         string Microsoft.Quantum.Simulation.Core.ICallable. Name { get { return "PauliGates_Demo"; } }

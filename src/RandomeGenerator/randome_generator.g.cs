@@ -2,7 +2,7 @@
 
 namespace RandomeGenerator
 {
-    [global::Microsoft.Quantum.Simulation.Core.SourceLocation("/home/devuser/Desktop/Projects/brareto/github/QSharp_QDK/generate_random_number/randome_generator.qs", (global::Microsoft.Quantum.Simulation.Core.OperationFunctor) 0, 8, -1)]
+    [global::Microsoft.Quantum.Simulation.Core.SourceLocation("/home/devuser/Desktop/Projects/brareto/github/QSharp_QDK/generate_random_number/randome_generator.qs", global::Microsoft.Quantum.Simulation.Core.OperationFunctor.Body, 8, -1)]
     public partial class getRandome : global::Microsoft.Quantum.Simulation.Core.Operation<(long, long), long>, global::Microsoft.Quantum.Simulation.Core.ICallable
     {
         public getRandome(global::Microsoft.Quantum.Simulation.Core.IOperationFactory m) : base (m)

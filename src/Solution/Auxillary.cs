@@ -1,10 +1,10 @@
 #pragma warning disable 1591
 
 namespace Solution {
-    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", (Microsoft.Quantum.Simulation.Core.OperationFunctor)0, 7, 16)]
-    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", (Microsoft.Quantum.Simulation.Core.OperationFunctor)1, 7, 16)]
-    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", (Microsoft.Quantum.Simulation.Core.OperationFunctor)2, 7, 16)]
-    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", (Microsoft.Quantum.Simulation.Core.OperationFunctor)3, 7, 16)]
+    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", Microsoft.Quantum.Simulation.Core.OperationFunctor.Body, 7, 16)]
+    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", Microsoft.Quantum.Simulation.Core.OperationFunctor.Adjoint, 7, 16)]
+    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", Microsoft.Quantum.Simulation.Core.OperationFunctor.Controlled, 7, 16)]
+    [Microsoft.Quantum.Simulation.Core.SourceLocationAttribute("/home/ixmedex/Desktop/Q%23/Summer%202020%20Practice/B2/solution.qs", Microsoft.Quantum.Simulation.Core.OperationFunctor.ControlledAdjoint, 7, 16)]
     public class Auxillary : Microsoft.Quantum.Simulation.Core.Unitary<Microsoft.Quantum.Arithmetic.LittleEndian>, Microsoft.Quantum.Simulation.Core.ICallable {
         /// <summary>
         /// Adds one modulo 2^n to a little-endian qubit register of n qubits; the adjoint subtracts

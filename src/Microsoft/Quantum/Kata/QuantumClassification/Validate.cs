@@ -7,7 +7,7 @@ namespace Microsoft.Quantum.Kata.QuantumClassification {
     /// returns the fraction of samples that were misclassified, in the range 0 to 1 for non-empty
     /// input.
     /// </summary>
-    [global::Microsoft.Quantum.Simulation.Core.SourceLocation("/home/ixmedex/Desktop/Q%23/Main%202020/D5/reference.qs", ((global::Microsoft.Quantum.Simulation.Core.OperationFunctor)(0)), 155, -1)]
+    [global::Microsoft.Quantum.Simulation.Core.SourceLocation("/home/ixmedex/Desktop/Q%23/Main%202020/D5/reference.qs", global::Microsoft.Quantum.Simulation.Core.OperationFunctor.Body, 155, -1)]
     public class Validate : global::Microsoft.Quantum.Simulation.Core.Operation<global::System.ValueTuple<global::Microsoft.Quantum.Simulation.Core.IQArray<global::Microsoft.Quantum.Simulation.Core.IQArray<double>>, global::Microsoft.Quantum.Simulation.Core.IQArray<long>, global::Microsoft.Quantum.Simulation.Core.IQArray<double>, double>, double>, global::Microsoft.Quantum.Simulation.Core.ICallable, global::Microsoft.Quantum.Simulation.Core.IApplyData {
         public Validate(global::Microsoft.Quantum.Simulation.Core.IOperationFactory m) : 
                 base(m) {
