@@ -120,11 +120,11 @@
             get => (__in__) =>
             {
                 var count = __in__;
-                System.Int64 zeroes = (long)0L;
-                System.Int64 once = (long)0L;
+                System.Int64 zeroes = 0L;
+                System.Int64 once = 0L;
                         // One qubit is taken for the whole loop and reused in every trial instead
                         // of being allocated once per trial.
-                        var qubit = Allocate.Apply((long)1L);
+                        var qubit = Allocate.Apply(1L);
                 bool releaseQubits = true;
 
                 {
@@ -132,25 +132,25 @@
                     // QRange(1, count) is inclusive on both ends, so the loop runs exactly count
                     // times. For count = 5 that is 1..5. For count = 0 or a negative count the
                     // range is empty and the result is (0, 0).
-                    foreach (var iteration in new Microsoft.Quantum.Simulation.Core.QRange((long)1L,count))
+                    foreach (var iteration in new Microsoft.Quantum.Simulation.Core.QRange(1L,count))
                     {
                         
                             // Set measures the qubit and applies X only if the result differs from
                             // Zero. This puts the qubit back to |0⟩ before each trial, whatever
                             // the last trial left behind.
-                            Set.Apply((Microsoft.Quantum.Simulation.Core.Result.Zero, qubit[(long)0L]));
-                            var r = MicrosoftQuantumIntrinsicM.Apply(qubit[(long)0L]);
+                            Set.Apply((Microsoft.Quantum.Simulation.Core.Result.Zero, qubit[0L]));
+                            var r = MicrosoftQuantumIntrinsicM.Apply(qubit[0L]);
 
                         // A measurement gives only Zero or One, so exactly one of these two
                         // counters goes up in each trial and zeroes + once == count.
                         if (( r == Microsoft.Quantum.Simulation.Core.Result.Zero  )) {
                             
-                            zeroes = ( zeroes + (long)1L );
+                            zeroes = ( zeroes + 1L );
                         }
 
                         if (( r == Microsoft.Quantum.Simulation.Core.Result.One  )) {
                             
-                            once = ( once + (long)1L );
+                            once = ( once + 1L );
                         }
                     }
 
@@ -255,34 +255,34 @@
             get => (__in__) =>
             {
                 var count = __in__;
-                System.Int64 zeroes = (long)0L;
-                System.Int64 once = (long)0L;
-                        var qubit = Allocate.Apply((long)1L);
+                System.Int64 zeroes = 0L;
+                System.Int64 once = 0L;
+                        var qubit = Allocate.Apply(1L);
                 bool releaseQubits = true;
 
                 {
                     try {
-                    foreach (var iteration in new Microsoft.Quantum.Simulation.Core.QRange((long)1L,count))
+                    foreach (var iteration in new Microsoft.Quantum.Simulation.Core.QRange(1L,count))
                     {
                         
                             // Each trial must start from |0⟩. Without this the next trial would
                             // begin from the state the last measurement left.
-                            Set.Apply((Microsoft.Quantum.Simulation.Core.Result.Zero, qubit[(long)0L]));
+                            Set.Apply((Microsoft.Quantum.Simulation.Core.Result.Zero, qubit[0L]));
                             
                             // H turns |0⟩ into an equal superposition, so M gives Zero or One with
                             // even odds. For count = 1000, about 500 of each is expected.
-                            MicrosoftQuantumIntrinsicH.Apply(qubit[(long)0L]);
+                            MicrosoftQuantumIntrinsicH.Apply(qubit[0L]);
                             // Only this one measurement is counted in each trial.
-                            var r = MicrosoftQuantumIntrinsicM.Apply(qubit[(long)0L]);
+                            var r = MicrosoftQuantumIntrinsicM.Apply(qubit[0L]);
 
                         if (( r == Microsoft.Quantum.Simulation.Core.Result.Zero  )) {
                             
-                            zeroes = ( zeroes + (long)1L );
+                            zeroes = ( zeroes + 1L );
                         }
 
                         if (( r == Microsoft.Quantum.Simulation.Core.Result.One  )) {
                             
-                            once = ( once + (long)1L );
+                            once = ( once + 1L );
                         }
                     }
 
@@ -378,42 +378,42 @@
             get => (__in__) =>
             {
                 var count = __in__;
-                System.Int64 zeroes = (long)0L;
-                System.Int64 once = (long)0L;
-                        var qubit = Allocate.Apply((long)1L);
+                System.Int64 zeroes = 0L;
+                System.Int64 once = 0L;
+                        var qubit = Allocate.Apply(1L);
                 bool releaseQubits = true;
 
                 {
                     try {
-                    foreach (var iteration in new Microsoft.Quantum.Simulation.Core.QRange((long)1L,count))
+                    foreach (var iteration in new Microsoft.Quantum.Simulation.Core.QRange(1L,count))
                     {
                         
                             // Each trial starts from |0⟩, so the first H always gives an even
                             // split.
-                            Set.Apply((Microsoft.Quantum.Simulation.Core.Result.Zero, qubit[(long)0L]));
+                            Set.Apply((Microsoft.Quantum.Simulation.Core.Result.Zero, qubit[0L]));
                             
-                            MicrosoftQuantumIntrinsicH.Apply(qubit[(long)0L]);
+                            MicrosoftQuantumIntrinsicH.Apply(qubit[0L]);
                             // Measuring here collapses the superposition made by the H above.
                             // Taking out this measurement would make the two H steps cancel, and
                             // r2 would then always be Zero.
-                            var r = MicrosoftQuantumIntrinsicM.Apply(qubit[(long)0L]);
+                            var r = MicrosoftQuantumIntrinsicM.Apply(qubit[0L]);
                             
                             // The second H acts on the state left by the first measurement, not on
                             // the superposition. After M the qubit is already 0 or 1, so this H
                             // again gives an even split and r2 is about half zeroes and half ones;
                             // it does not undo the first H.
-                            MicrosoftQuantumIntrinsicH.Apply(qubit[(long)0L]);
-                            var r2 = MicrosoftQuantumIntrinsicM.Apply(qubit[(long)0L]);
+                            MicrosoftQuantumIntrinsicH.Apply(qubit[0L]);
+                            var r2 = MicrosoftQuantumIntrinsicM.Apply(qubit[0L]);
 
                         // Only r2 is counted. r is read but never used for the tallies.
                         if (( r2 == Microsoft.Quantum.Simulation.Core.Result.Zero  )) {
                             
-                            zeroes = ( zeroes + (long)1L );
+                            zeroes = ( zeroes + 1L );
                         }
 
                         if (( r2 == Microsoft.Quantum.Simulation.Core.Result.One  )) {
                             
-                            once = ( once + (long)1L );
+                            once = ( once + 1L );
                         }
                     }
 

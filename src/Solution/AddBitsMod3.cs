@@ -55,11 +55,11 @@ namespace Solution {
         /// </summary>
         public override Func<(IQArray<Qubit>,IQArray<Qubit>), QVoid> Body => (__in) => {
             var (queryRegister,ancillaRegister) = __in;
-            var qubit = ancillaRegister[(System.Int32)(0L)];
-            var result = ancillaRegister[(System.Int32)(1L)];
+            var qubit = ancillaRegister[0L];
+            var result = ancillaRegister[1L];
             var N = queryRegister.Length;
             // Bits are visited from the last index down, since bitIndex = N - 1 - index.
-            foreach (var index in new QRange((long)(0L),(long)((N - 1L))))
+            foreach (var index in new QRange(0L, N - 1L))
             {
                 var bitIndex = ((N - 1L) - index);
                 // This pair adds 1 mod 3 when the query bit is set. qubit flips while result is 0,
@@ -84,11 +84,11 @@ namespace Solution {
         /// </summary>
         public override Func<(IQArray<Qubit>,IQArray<Qubit>), QVoid> AdjointBody => (__in) => {
             var (queryRegister,ancillaRegister) = __in;
-            var qubit = ancillaRegister[(System.Int32)(0L)];
-            var result = ancillaRegister[(System.Int32)(1L)];
+            var qubit = ancillaRegister[0L];
+            var result = ancillaRegister[1L];
             var N = queryRegister.Length;
             // RangeReverse gives N-1 down to 0, which mirrors Body's loop.
-            foreach (var index in RangeReverse.Apply(new QRange((long)(0L),(long)((N - 1L)))))
+            foreach (var index in RangeReverse.Apply(new QRange(0L, N - 1L)))
             {
                 var bitIndex = ((N - 1L) - index);
                 // The extra pair for even indices was applied last in Body, so it is undone first
@@ -109,10 +109,10 @@ namespace Solution {
         /// </summary>
         public override Func<(IQArray<Qubit>,(IQArray<Qubit>,IQArray<Qubit>)), QVoid> ControlledBody => (__in) => {
             var (ctrls,(queryRegister,ancillaRegister)) = __in;
-            var qubit = ancillaRegister[(System.Int32)(0L)];
-            var result = ancillaRegister[(System.Int32)(1L)];
+            var qubit = ancillaRegister[0L];
+            var result = ancillaRegister[1L];
             var N = queryRegister.Length;
-            foreach (var index in new QRange((long)(0L),(long)((N - 1L))))
+            foreach (var index in new QRange(0L, N - 1L))
             {
                 var bitIndex = ((N - 1L) - index);
                 MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
@@ -131,10 +131,10 @@ namespace Solution {
         /// </summary>
         public override Func<(IQArray<Qubit>,(IQArray<Qubit>,IQArray<Qubit>)), QVoid> ControlledAdjointBody => (__in) => {
             var (ctrls,(queryRegister,ancillaRegister)) = __in;
-            var qubit = ancillaRegister[(System.Int32)(0L)];
-            var result = ancillaRegister[(System.Int32)(1L)];
+            var qubit = ancillaRegister[0L];
+            var result = ancillaRegister[1L];
             var N = queryRegister.Length;
-            foreach (var index in RangeReverse.Apply(new QRange((long)(0L),(long)((N - 1L)))))
+            foreach (var index in RangeReverse.Apply(new QRange(0L, N - 1L)))
             {
                 var bitIndex = ((N - 1L) - index);
                 if ((index % 2L == 0L))
