@@ -26,7 +26,7 @@ namespace BB84 {
         public override Func<QVoid, long> Body => (QVoid input) => {
             Qubit qubit = Allocate.Apply();
             try {
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(qubit);
+                MicrosoftQuantumIntrinsicH.Apply(qubit);
                 // H turns the fresh zero qubit into an equal superposition, so One and Zero each
                 // come out with probability one half. MResetZ also returns the qubit to the zero
                 // state, which release requires.
@@ -177,12 +177,12 @@ namespace BB84 {
                 // X must come before H. X then H takes |0> to |->, while H then X gives X|+> =
                 // |+>, the same state as bit 0, so bit 1 would be lost.
                 if (AliceBits[i] == 1L) {
-                    ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicX).Apply(qubits[i]);
+                    MicrosoftQuantumIntrinsicX.Apply(qubits[i]);
                 }
                 // Any base value other than 1 counts as the computational basis, and any bit other
                 // than 1 counts as 0.
                 if (AliceBase[i] == 1L) {
-                    ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(qubits[i]);
+                    MicrosoftQuantumIntrinsicH.Apply(qubits[i]);
                 }
             }
             return QVoid.Instance;
@@ -235,7 +235,7 @@ namespace BB84 {
                 // H undoes Alice's H, so |+> and |-> turn back into |0> and |1> before the Z
                 // measurement.
                 if (BobBase[i] == 1L) {
-                    ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(qubits[i]);
+                    MicrosoftQuantumIntrinsicH.Apply(qubits[i]);
                 }
                 // M does not reset, so the qubits stay in their measured states and the caller
                 // must reset them before release.

@@ -24,7 +24,7 @@ namespace RSPRounding {
                 MicrosoftQuantumIntrinsicH.Apply(qs[i]);
                 foreach (var j in new QRange(i + 1L, n - 1L))
                 {
-                    ((ICallable<(IQArray<Qubit>,(long,long,Qubit)),QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled)).Apply((new QArray<Qubit>(qs[j]), (1L, j - i, qs[i])));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Apply((new QArray<Qubit>(qs[j]), (1L, j - i, qs[i])));
                 }
             }
 
@@ -38,7 +38,7 @@ namespace RSPRounding {
             {
                 foreach (var j in RangeReverse.Apply(new QRange(i + 1L, n - 1L)))
                 {
-                    ((ICallable<(IQArray<Qubit>,(long,long,Qubit)),QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint)).Apply((new QArray<Qubit>(qs[j]), (1L, j - i, qs[i])));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint.Apply((new QArray<Qubit>(qs[j]), (1L, j - i, qs[i])));
                 }
                 MicrosoftQuantumIntrinsicH.Adjoint.Apply(qs[i]);
             }
@@ -54,7 +54,7 @@ namespace RSPRounding {
                 MicrosoftQuantumIntrinsicH.Controlled.Apply((__controls__, qs[i]));
                 foreach (var j in new QRange(i + 1L, n - 1L))
                 {
-                    ((ICallable<(IQArray<Qubit>,(IQArray<Qubit>,(long,long,Qubit))),QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled.Controlled)).Apply((__controls__, (new QArray<Qubit>(qs[j]), (1L, j - i, qs[i]))));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Controlled.Apply((__controls__, (new QArray<Qubit>(qs[j]), (1L, j - i, qs[i]))));
                 }
             }
 
@@ -68,7 +68,7 @@ namespace RSPRounding {
             {
                 foreach (var j in RangeReverse.Apply(new QRange(i + 1L, n - 1L)))
                 {
-                    ((ICallable<(IQArray<Qubit>,(IQArray<Qubit>,(long,long,Qubit))),QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint.Controlled)).Apply((__controls__, (new QArray<Qubit>(qs[j]), (1L, j - i, qs[i]))));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint.Controlled.Apply((__controls__, (new QArray<Qubit>(qs[j]), (1L, j - i, qs[i]))));
                 }
                 MicrosoftQuantumIntrinsicH.Adjoint.Controlled.Apply((__controls__, qs[i]));
             }

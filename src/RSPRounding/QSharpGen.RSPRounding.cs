@@ -52,7 +52,7 @@ namespace RSPRounding
                 var multiplier = global::Microsoft.Quantum.Simulation.Core.Extensions.Pow(2L, i) * c % modulus;
                 foreach (var reg_bit in new global::Microsoft.Quantum.Simulation.Core.QRange(0L, n - 1L))
                 {
-                    ((global::Microsoft.Quantum.Simulation.Core.ICallable<(global::Microsoft.Quantum.Simulation.Core.IQArray<global::Microsoft.Quantum.Simulation.Core.Qubit>,(long,long,global::Microsoft.Quantum.Simulation.Core.Qubit)),global::Microsoft.Quantum.Simulation.Core.QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled)).Apply((new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit])));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Apply((new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit])));
                 }
 
             }
@@ -75,7 +75,7 @@ namespace RSPRounding
                 var multiplier = global::Microsoft.Quantum.Simulation.Core.Extensions.Pow(2L, i) * c % modulus;
                 foreach (var reg_bit in RangeReverse.Apply(new global::Microsoft.Quantum.Simulation.Core.QRange(0L, n - 1L)))
                 {
-                    ((global::Microsoft.Quantum.Simulation.Core.ICallable<(global::Microsoft.Quantum.Simulation.Core.IQArray<global::Microsoft.Quantum.Simulation.Core.Qubit>,(long,long,global::Microsoft.Quantum.Simulation.Core.Qubit)),global::Microsoft.Quantum.Simulation.Core.QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint)).Apply((new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit])));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint.Apply((new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit])));
                 }
 
             }
@@ -95,7 +95,7 @@ namespace RSPRounding
                 var multiplier = global::Microsoft.Quantum.Simulation.Core.Extensions.Pow(2L, i) * c % modulus;
                 foreach (var reg_bit in new global::Microsoft.Quantum.Simulation.Core.QRange(0L, n - 1L))
                 {
-                    ((global::Microsoft.Quantum.Simulation.Core.ICallable<(global::Microsoft.Quantum.Simulation.Core.IQArray<global::Microsoft.Quantum.Simulation.Core.Qubit>,(global::Microsoft.Quantum.Simulation.Core.IQArray<global::Microsoft.Quantum.Simulation.Core.Qubit>,(long,long,global::Microsoft.Quantum.Simulation.Core.Qubit))),global::Microsoft.Quantum.Simulation.Core.QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled.Controlled)).Apply((ctl, (new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit]))));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Controlled.Apply((ctl, (new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit]))));
                 }
 
             }
@@ -114,7 +114,7 @@ namespace RSPRounding
                 var multiplier = global::Microsoft.Quantum.Simulation.Core.Extensions.Pow(2L, i) * c % modulus;
                 foreach (var reg_bit in RangeReverse.Apply(new global::Microsoft.Quantum.Simulation.Core.QRange(0L, n - 1L)))
                 {
-                    ((global::Microsoft.Quantum.Simulation.Core.ICallable<(global::Microsoft.Quantum.Simulation.Core.IQArray<global::Microsoft.Quantum.Simulation.Core.Qubit>,(global::Microsoft.Quantum.Simulation.Core.IQArray<global::Microsoft.Quantum.Simulation.Core.Qubit>,(long,long,global::Microsoft.Quantum.Simulation.Core.Qubit))),global::Microsoft.Quantum.Simulation.Core.QVoid>)(MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint.Controlled)).Apply((ctl, (new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit]))));
+                    MicrosoftQuantumIntrinsicR1Frac.Controlled.Adjoint.Controlled.Apply((ctl, (new global::Microsoft.Quantum.Simulation.Core.QArray<global::Microsoft.Quantum.Simulation.Core.Qubit>(x[i]), (multiplier, n - 1L - reg_bit, y[reg_bit]))));
                 }
 
             }

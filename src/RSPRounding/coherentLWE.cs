@@ -43,11 +43,11 @@ namespace RSPRounding {
                 // Zero weights are skipped, so x[i] for such an index is never touched; x must
                 // still hold at least c.Length registers, because indexing follows c, not x.
                 if (c[i] != 0L) {
-                    ((ICallable<(IQArray<Qubit>, IQArray<Qubit>, long, long), QVoid>)(this.addRegisters)).Apply((x[i], res, c[i], modulus));
+                    this.addRegisters.Apply((x[i], res, c[i], modulus));
                 }
             }
 
-            ((ICallable<(Qubit, long, long, IQArray<Qubit>), QVoid>)(this.controlledAddConstant)).Apply((b, y, modulus, res));
+            this.controlledAddConstant.Apply((b, y, modulus, res));
             return QVoid.Instance;
         };
 
@@ -59,13 +59,13 @@ namespace RSPRounding {
         public override Func<(Qubit, IQArray<IQArray<Qubit>>, IQArray<Qubit>, long, IQArray<long>, long), QVoid> AdjointBody => (__in__) => {
             var (b, x, res, y, c, modulus) = __in__;
             var cLength = c.Length;
-            ((ICallable<(Qubit, long, long, IQArray<Qubit>), QVoid>)(this.controlledAddConstant.Adjoint)).Apply((b, y, modulus, res));
+            this.controlledAddConstant.Adjoint.Apply((b, y, modulus, res));
             // RangeReverse walks indices cLength-1 down to 0; for c = [3, 0, 5] the registers are
             // undone at index 2 then 0, with index 1 skipped as in Body.
             foreach (var i in RangeReverse.Apply(new QRange(0L, (cLength - 1L))))
             {
                 if (c[i] != 0L) {
-                    ((ICallable<(IQArray<Qubit>, IQArray<Qubit>, long, long), QVoid>)(this.addRegisters.Adjoint)).Apply((x[i], res, c[i], modulus));
+                    this.addRegisters.Adjoint.Apply((x[i], res, c[i], modulus));
                 }
             }
 
@@ -83,11 +83,11 @@ namespace RSPRounding {
             foreach (var i in new QRange(0L, (cLength - 1L)))
             {
                 if (c[i] != 0L) {
-                    ((ICallable<(IQArray<Qubit>, (IQArray<Qubit>, IQArray<Qubit>, long, long)), QVoid>)(this.addRegisters.Controlled)).Apply((__ctrls, (x[i], res, c[i], modulus)));
+                    this.addRegisters.Controlled.Apply((__ctrls, (x[i], res, c[i], modulus)));
                 }
             }
 
-            ((ICallable<(IQArray<Qubit>, (Qubit, long, long, IQArray<Qubit>)), QVoid>)(this.controlledAddConstant.Controlled)).Apply((__ctrls, (b, y, modulus, res)));
+            this.controlledAddConstant.Controlled.Apply((__ctrls, (b, y, modulus, res)));
 
             return QVoid.Instance;
         };
@@ -99,11 +99,11 @@ namespace RSPRounding {
         public override Func<(IQArray<Qubit>, (Qubit, IQArray<IQArray<Qubit>>, IQArray<Qubit>, long, IQArray<long>, long)), QVoid> ControlledAdjointBody => (__in__) => {
             var (__ctrls, (b, x, res, y, c, modulus)) = __in__;
             var cLength = c.Length;
-            ((ICallable<(IQArray<Qubit>, (Qubit, long, long, IQArray<Qubit>)), QVoid>)(this.controlledAddConstant.Adjoint.Controlled)).Apply((__ctrls, (b, y, modulus, res)));
+            this.controlledAddConstant.Adjoint.Controlled.Apply((__ctrls, (b, y, modulus, res)));
             foreach (var i in RangeReverse.Apply(new QRange(0L, (cLength - 1L))))
             {
                 if (c[i] != 0L) {
-                    ((ICallable<(IQArray<Qubit>, (IQArray<Qubit>, IQArray<Qubit>, long, long)), QVoid>)(this.addRegisters.Adjoint.Controlled)).Apply((__ctrls, (x[i], res, c[i], modulus)));
+                    this.addRegisters.Adjoint.Controlled.Apply((__ctrls, (x[i], res, c[i], modulus)));
                 }
             }
 
@@ -116,10 +116,10 @@ namespace RSPRounding {
         /// </summary>
         public override void Init()
         {
-            Length = (ICallable) Factory.Get<ICallable>(typeof(global::Microsoft.Quantum.Core.Length<>));
-            this.addRegisters = (IUnitary<(IQArray<Qubit>, IQArray<Qubit>, long, long)>) Factory.Get<IUnitary<(IQArray<Qubit>, IQArray<Qubit>, long, long)>>(typeof(global::RSPRounding.addRegisters));
-            this.controlledAddConstant = (IUnitary<(Qubit, long, long, IQArray<Qubit>)>) Factory.Get<IUnitary<(Qubit, long, long, IQArray<Qubit>)>>(typeof(global::RSPRounding.controlledAddConstant));
-            RangeReverse = (ICallable<QRange, QRange>) Factory.Get<ICallable<QRange, QRange>>(typeof(global::Microsoft.Quantum.Core.RangeReverse));
+            Length = Factory.Get<ICallable>(typeof(global::Microsoft.Quantum.Core.Length<>));
+            this.addRegisters = Factory.Get<IUnitary<(IQArray<Qubit>, IQArray<Qubit>, long, long)>>(typeof(global::RSPRounding.addRegisters));
+            this.controlledAddConstant = Factory.Get<IUnitary<(Qubit, long, long, IQArray<Qubit>)>>(typeof(global::RSPRounding.controlledAddConstant));
+            RangeReverse = Factory.Get<ICallable<QRange, QRange>>(typeof(global::Microsoft.Quantum.Core.RangeReverse));
         }
 
         public class In : QTuple<(Qubit, IQArray<IQArray<Qubit>>, IQArray<Qubit>, long, IQArray<long>, long)>, IApplyData {

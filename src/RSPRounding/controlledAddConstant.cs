@@ -25,25 +25,25 @@ namespace RSPRounding {
 
         public override Func<(Qubit,Int64,Int64,IQArray<Qubit>),QVoid> Body => (__in__) => {
             var (b,y,modulus,res) = __in__;
-            ((ICallable<(IQArray<Qubit>,IQArray<Qubit>),QVoid>)(addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__)))).Controlled).Apply((new QArray<Qubit>(new [] { (b) }),res));
+            addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__))).Controlled.Apply((new QArray<Qubit>(new [] { (b) }),res));
             return QVoid.Instance;
         };
 
         public override Func<(Qubit,Int64,Int64,IQArray<Qubit>),QVoid> AdjointBody => (__in__) => {
             var (b,y,modulus,res) = __in__;
-            ((ICallable<(IQArray<Qubit>,IQArray<Qubit>),QVoid>)(addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__)))).Controlled.Adjoint).Apply((new QArray<Qubit>(new [] { (b) }),res));
+            addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__))).Controlled.Adjoint.Apply((new QArray<Qubit>(new [] { (b) }),res));
             return QVoid.Instance;
         };
 
         public override Func<(IQArray<Qubit>,(Qubit,Int64,Int64,IQArray<Qubit>)),QVoid> ControlledBody => (__in__) => {
             var (__controls__,(b,y,modulus,res)) = __in__;
-            ((ICallable<(IQArray<Qubit>,(IQArray<Qubit>,IQArray<Qubit>)),QVoid>)(addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__)))).Controlled.Controlled).Apply((__controls__,(new QArray<Qubit>(new [] { (b) }),res)));
+            addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__))).Controlled.Controlled.Apply((__controls__,(new QArray<Qubit>(new [] { (b) }),res)));
             return QVoid.Instance;
         };
 
         public override Func<(IQArray<Qubit>,(Qubit,Int64,Int64,IQArray<Qubit>)),QVoid> ControlledAdjointBody => (__in__) => {
             var (__controls__,(b,y,modulus,res)) = __in__;
-            ((ICallable<(IQArray<Qubit>,(IQArray<Qubit>,IQArray<Qubit>)),QVoid>)(addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__)))).Controlled.Adjoint.Controlled).Apply((__controls__,(new QArray<Qubit>(new [] { (b) }),res)));
+            addConstantToRegister.Partial(new Func<IQArray<Qubit>,(Int64,Int64,IQArray<Qubit>)>((__arg1__) => (y,modulus,__arg1__))).Controlled.Adjoint.Controlled.Apply((__controls__,(new QArray<Qubit>(new [] { (b) }),res)));
             return QVoid.Instance;
         };
 

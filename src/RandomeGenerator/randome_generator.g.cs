@@ -63,7 +63,7 @@ namespace RandomeGenerator
                     global::System.Runtime.ExceptionServices.ExceptionDispatchInfo error = null;
                     try
                     {
-                        ((global::Microsoft.Quantum.Simulation.Core.ICallable<global::Microsoft.Quantum.Simulation.Core.Qubit, global::Microsoft.Quantum.Simulation.Core.QVoid>)MicrosoftQuantumIntrinsicH).Apply(qubit);
+                        MicrosoftQuantumIntrinsicH.Apply(qubit);
                         var measurement = this.MicrosoftQuantumIntrinsicM.Apply(qubit);
                         this.MicrosoftQuantumIntrinsicReset.Apply(qubit);
                         result.Modify(idxBit, this.MicrosoftQuantumConvertResultAsBool.Apply(measurement));

@@ -204,7 +204,7 @@ namespace Solution
                     // Reports every qubit the call touches, the number register first and then the
                     // helper array. The null-conditional operators let either register be null and
                     // still give a result.
-                    return Qubit.Concat(new IEnumerable<Qubit>[]{((IApplyData)((QTuple<IQArray<Qubit>>)this.Data.Item1)?.Data)?.Qubits, ((IApplyData)this.Data.Item2)?.Qubits});
+                    return Qubit.Concat(new IEnumerable<Qubit>[]{((IApplyData)this.Data.Item1?.Data)?.Qubits, ((IApplyData)this.Data.Item2)?.Qubits});
                 }
             }
         }

@@ -41,8 +41,8 @@ namespace SuperdenseCoding {
             // The CNOT-then-H order undoes the entangling step; swapping them would not map the
             // four Bell states back to distinct basis states.
             var (m,q) = __in;
-            ((ICallable<ValueTuple<Qubit,Qubit>, QVoid>)MicrosoftQuantumIntrinsicCNOT).Apply(new ValueTuple<Qubit,Qubit>(m, q));
-            ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(m);
+            MicrosoftQuantumIntrinsicCNOT.Apply(new ValueTuple<Qubit,Qubit>(m, q));
+            MicrosoftQuantumIntrinsicH.Apply(m);
             // Both bits default to zero and are set to one only on a Result.One measurement, so
             // each is always 0 or 1.
             long r = 0L;

@@ -29,16 +29,16 @@ namespace SuperdenseCoding {
         public override Func<(Qubit,Qubit,long,long), QVoid> Body => (__in) => 
         {
             var (alice,bob,bit1,bit2) = __in;
-            ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(alice);
-            ((ICallable<ValueTuple<Qubit,Qubit>, QVoid>)MicrosoftQuantumIntrinsicCNOT).Apply(new ValueTuple<Qubit,Qubit>(alice, bob));
+            MicrosoftQuantumIntrinsicH.Apply(alice);
+            MicrosoftQuantumIntrinsicCNOT.Apply(new ValueTuple<Qubit,Qubit>(alice, bob));
             if (bit2 == 1L)
             {
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicX).Apply(alice);
+                MicrosoftQuantumIntrinsicX.Apply(alice);
             }
 
             if (bit1 == 1L)
             {
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicZ).Apply(alice);
+                MicrosoftQuantumIntrinsicZ.Apply(alice);
             }
 
             return QVoid.Instance;

@@ -38,7 +38,7 @@ namespace qubit
             bool __release__ = true;
             try
             {
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(q);
+                MicrosoftQuantumIntrinsicH.Apply(q);
                 Set.Apply((Result.One,q));
                 return MicrosoftQuantumMeasurementMResetZ.Apply(q);
             }

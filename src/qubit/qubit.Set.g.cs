@@ -31,7 +31,7 @@ namespace qubit
             var (valor, q) = __in__;
             if (MicrosoftQuantumIntrinsicM.Apply(q) != valor)
             {
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicX).Apply(q);
+                MicrosoftQuantumIntrinsicX.Apply(q);
             }
             return QVoid.Instance;
         };

@@ -43,8 +43,8 @@ namespace LANTAVIA.Quantum
                 // A fresh pair is allocated and released in each trial, so no state carries over
                 // from one trial to the next.
                 IQArray<Qubit> qs = Allocate.Apply(2L);
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(qs[0L]);
-                ((ICallable<(Qubit, Qubit), QVoid>)MicrosoftQuantumIntrinsicCNOT).Apply((qs[0L], qs[1L]));
+                MicrosoftQuantumIntrinsicH.Apply(qs[0L]);
+                MicrosoftQuantumIntrinsicCNOT.Apply((qs[0L], qs[1L]));
                 // After H and CNOT the two qubits are correlated, so q1 is measured to match q0;
                 // the order of the two measurements does not change agreement.
                 Result q0 = MicrosoftQuantumIntrinsicM.Apply(qs[0L]);

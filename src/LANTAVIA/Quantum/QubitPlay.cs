@@ -50,8 +50,8 @@ namespace LANTAVIA.Quantum
             // on each of them in turn.
             foreach (long i in new Microsoft.Quantum.Simulation.Core.QRange(1L, n))
             {
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicX).Apply(qs[i - 1L]);
-                ((ICallable<Qubit, QVoid>)MicrosoftQuantumIntrinsicH).Apply(qs[i - 1L]);
+                MicrosoftQuantumIntrinsicX.Apply(qs[i - 1L]);
+                MicrosoftQuantumIntrinsicH.Apply(qs[i - 1L]);
                 // X turns the fresh zero state into one, and H then gives an even superposition,
                 // so each measurement is a fair coin.
                 if (MicrosoftQuantumIntrinsicM.Apply(qs[i - 1L]) != Result.Zero)
