@@ -6,7 +6,6 @@ namespace BB84
     using global::System.Threading.Tasks;
     using global::Microsoft.Quantum.Core;
     using global::Microsoft.Quantum.Intrinsic;
-    using global::Microsoft.Quantum.Intrinsic;
     using global::Microsoft.Quantum.Canon;
     using global::Microsoft.Quantum.Simulation.Core;
     
