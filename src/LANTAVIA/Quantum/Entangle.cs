@@ -37,7 +37,7 @@ namespace LANTAVIA.Quantum
             long n = 1000L;
             long q0Zeroes = 0L;
             long q1Zeroes = 0L;
-            long bothZero = 0L;
+            long agreed = 0L;
             foreach (long i in new Microsoft.Quantum.Simulation.Core.QRange(1L, n))
             {
                 // A fresh pair is allocated and released in each trial, so no state carries over
@@ -57,18 +57,18 @@ namespace LANTAVIA.Quantum
                 {
                     q1Zeroes++;
                 }
-                // Despite its name, bothZero counts every trial where the results match, whether
-                // both are zero or both are one; with n of 1000 it should reach 1000.
+                // agreed counts every trial where the results match, whether both are zero or both
+                // are one; with n of 1000 it should reach 1000.
                 if (q0 == q1)
                 {
-                    bothZero++;
+                    agreed++;
                 }
                 // Reset must come before Release, since qubits may only be released in the zero
                 // state.
                 MicrosoftQuantumIntrinsicResetAll.Apply(qs);
                 Release.Apply(qs);
             }
-            MicrosoftQuantumIntrinsicMessage.Apply($"q0 was zero {q0Zeroes} times, q1 was zero {q1Zeroes} times, and they agreed {bothZero} times.");
+            MicrosoftQuantumIntrinsicMessage.Apply($"q0 was zero {q0Zeroes} times, q1 was zero {q1Zeroes} times, and they agreed {agreed} times.");
             return QVoid.Instance;
         };
 
