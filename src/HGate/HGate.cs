@@ -121,7 +121,7 @@
             {
                 var count = __in__;
                 System.Int64 zeroes = 0L;
-                System.Int64 once = 0L;
+                System.Int64 ones = 0L;
                         // One qubit is taken for the whole loop and reused in every trial instead
                         // of being allocated once per trial.
                         var qubit = Allocate.Apply(1L);
@@ -142,7 +142,7 @@
                             var r = MicrosoftQuantumIntrinsicM.Apply(qubit[0L]);
 
                         // A measurement gives only Zero or One, so exactly one of these two
-                        // counters goes up in each trial and zeroes + once == count.
+                        // counters goes up in each trial and zeroes + ones == count.
                         if (( r == Microsoft.Quantum.Simulation.Core.Result.Zero  )) {
                             
                             zeroes = ( zeroes + 1L );
@@ -150,7 +150,7 @@
 
                         if (( r == Microsoft.Quantum.Simulation.Core.Result.One  )) {
                             
-                            once = ( once + 1L );
+                            ones = ( ones + 1L );
                         }
                     }
 
@@ -180,7 +180,7 @@
 
                 // The first item counts Zero results and the second counts One results. Callers
                 // read the tuple by position.
-                return (zeroes,once);
+                return (zeroes,ones);
             };
         }
         /// <summary>
@@ -256,7 +256,7 @@
             {
                 var count = __in__;
                 System.Int64 zeroes = 0L;
-                System.Int64 once = 0L;
+                System.Int64 ones = 0L;
                         var qubit = Allocate.Apply(1L);
                 bool releaseQubits = true;
 
@@ -282,7 +282,7 @@
 
                         if (( r == Microsoft.Quantum.Simulation.Core.Result.One  )) {
                             
-                            once = ( once + 1L );
+                            ones = ( ones + 1L );
                         }
                     }
 
@@ -306,7 +306,7 @@
                     }
                 }
 
-                return (zeroes,once);
+                return (zeroes,ones);
             };
         }
         public override void Init()
@@ -379,7 +379,7 @@
             {
                 var count = __in__;
                 System.Int64 zeroes = 0L;
-                System.Int64 once = 0L;
+                System.Int64 ones = 0L;
                         var qubit = Allocate.Apply(1L);
                 bool releaseQubits = true;
 
@@ -413,7 +413,7 @@
 
                         if (( r2 == Microsoft.Quantum.Simulation.Core.Result.One  )) {
                             
-                            once = ( once + 1L );
+                            ones = ( ones + 1L );
                         }
                     }
 
@@ -437,7 +437,7 @@
                     }
                 }
 
-                return (zeroes,once);
+                return (zeroes,ones);
             };
         }
         public override void Init()
