@@ -16,10 +16,10 @@ namespace PauliGates {
         public override System.Func<Microsoft.Quantum.Simulation.Core.QVoid, Microsoft.Quantum.Simulation.Core.QVoid> Body { get { return (__in__) => {
             // Separator line printed between dumps so that the output of each step can be told
             // apart.
-            var h = "--------------------------------------------------------------------------------------------------";
+            var separator = "--------------------------------------------------------------------------------------------------";
             Microsoft.Quantum.Simulation.Core.Qubit q = Allocate.Apply();
             // Starts as true so that the finally block releases the qubit on every normal exit.
-            bool preApplicationRelease = true;
+            bool releaseQubit = true;
             try
             {
                 {
@@ -29,18 +29,18 @@ namespace PauliGates {
                     MicrosoftQuantumIntrinsicY.Apply(q);
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state : 𝑖𝛼|1⟩ − 𝑖𝛽|0⟩"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // X swaps the amplitudes but keeps the factor i, giving i|0⟩.
                     MicrosoftQuantumIntrinsicX.Apply(q);
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state : 𝑖𝛼|0⟩ - 𝑖𝛽|1"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // Z changes only the sign of |1⟩, and that amplitude is zero here. The state
                     // stays i|0⟩, so the dump is the same as the previous one.
                     MicrosoftQuantumIntrinsicZ.Apply(q);
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state 𝑖𝛼|0⟩ + 𝑖𝛽|1"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // The qubit must be back in |0⟩ before Release in the finally block. Removing
                     // this Reset leaves it in i|0⟩, which a simulator may reject on release.
                     MicrosoftQuantumIntrinsicReset.Apply(q);
@@ -48,12 +48,12 @@ namespace PauliGates {
             }
             catch
             {
-                preApplicationRelease = false;
+                releaseQubit = false;
                 throw;
             }
             finally
             {
-                if (preApplicationRelease)
+                if (releaseQubit)
                 {
                     Release.Apply(q);
                 }
@@ -106,9 +106,9 @@ namespace PauliGates {
         protected Microsoft.Quantum.Simulation.Core.ICallable<Microsoft.Quantum.Simulation.Core.Qubit, Microsoft.Quantum.Simulation.Core.QVoid> MicrosoftQuantumIntrinsicReset { get; set; }
         
         public override System.Func<Microsoft.Quantum.Simulation.Core.QVoid, Microsoft.Quantum.Simulation.Core.QVoid> Body { get { return (__in__) => {
-            var h = "--------------------------------------------------------------------------------------------------";
+            var separator = "--------------------------------------------------------------------------------------------------";
             Microsoft.Quantum.Simulation.Core.Qubit q = Allocate.Apply();
-            bool preApplicationRelease = true;
+            bool releaseQubit = true;
             try
             {
                 {
@@ -117,13 +117,13 @@ namespace PauliGates {
                     MicrosoftQuantumIntrinsicX.Apply(q);
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state : 𝛼|1⟩ + 𝛽|0⟩"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // H|1⟩ = (|0⟩ − |1⟩)/√2. The dump shows amplitudes of about +0.7071 and
                     // −0.7071, with the minus sign on |1⟩.
                     MicrosoftQuantumIntrinsicH.Apply(q);
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state : 𝛼|-⟩ + 𝛽|+⟩"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // Reset returns the qubit from |−⟩ to |0⟩ so that it can be released. Without
                     // it the qubit is released in a superposition.
                     MicrosoftQuantumIntrinsicReset.Apply(q);
@@ -131,12 +131,12 @@ namespace PauliGates {
             }
             catch
             {
-                preApplicationRelease = false;
+                releaseQubit = false;
                 throw;
             }
             finally
             {
-                if (preApplicationRelease)
+                if (releaseQubit)
                 {
                     Release.Apply(q);
                 }
@@ -178,13 +178,13 @@ namespace PauliGates {
         protected Microsoft.Quantum.Simulation.Core.ICallable<Microsoft.Quantum.Simulation.Core.Qubit, Microsoft.Quantum.Simulation.Core.QVoid> MicrosoftQuantumIntrinsicReset { get; set; }
         
         public override System.Func<Microsoft.Quantum.Simulation.Core.QVoid, Microsoft.Quantum.Simulation.Core.QVoid> Body { get { return (__in__) => {
-            var h = "--------------------------------------------------------------------------------------------------";
+            var separator = "--------------------------------------------------------------------------------------------------";
             // Release is skipped when the body throws: the qubit may then be in a non-zero state,
             // and releasing it could raise a second exception that hides the first. The flag
             // records which path was taken, and the catch rethrows the original exception
             // unchanged.
             Microsoft.Quantum.Simulation.Core.Qubit q = Allocate.Apply();
-            bool preApplicationRelease = true;
+            bool releaseQubit = true;
             try
             {
                 {
@@ -194,17 +194,17 @@ namespace PauliGates {
                     MicrosoftQuantumIntrinsicRy.Apply((1.0, q));
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state |𝜓❭:"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // X swaps the amplitudes, giving 0.4794|0⟩ + 0.8776|1⟩.
                     MicrosoftQuantumIntrinsicX.Apply(q);
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state X|𝜓❭:"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // Z negates only the |1⟩ amplitude, giving 0.4794|0⟩ − 0.8776|1⟩.
                     MicrosoftQuantumIntrinsicZ.Apply(q);
                     MicrosoftQuantumIntrinsicMessage.Apply(("Qubit in state ZX|𝜓❭:"));
                     MicrosoftQuantumDiagnosticsDumpMachine.Apply(Microsoft.Quantum.Simulation.Core.QVoid.Instance);
-                    MicrosoftQuantumIntrinsicMessage.Apply((h));
+                    MicrosoftQuantumIntrinsicMessage.Apply((separator));
                     // Y maps a|0⟩ + b|1⟩ to −ib|0⟩ + ia|1⟩. The order X, then Z, then Y matters:
                     // Pauli gates anticommute, so another order can change the phase that results.
                     MicrosoftQuantumIntrinsicY.Apply(q);
@@ -218,12 +218,12 @@ namespace PauliGates {
             }
             catch
             {
-                preApplicationRelease = false;
+                releaseQubit = false;
                 throw;
             }
             finally
             {
-                if (preApplicationRelease)
+                if (releaseQubit)
                 {
                     Release.Apply(q);
                 }
