@@ -47,15 +47,15 @@ namespace Deutsch {
             {
                 return __in => 
                 {
-                    var (m, n) = __in;
-                    var q = Allocate.Apply(m);
+                    var (x, oracle) = __in;
+                    var q = Allocate.Apply(x);
                     var __allocationSucceeded0 = true;
                     try
                     {
-                        ApplyH.Apply((q, m));
-                        n.Apply(q);
-                        ApplyH.Apply((q, m));
-                        var w = isConstant.Apply((q, m));
+                        ApplyH.Apply((q, x));
+                        oracle.Apply(q);
+                        ApplyH.Apply((q, x));
+                        var w = isConstant.Apply((q, x));
                         if (w)
                         {
                             MicrosoftQuantumIntrinsicMessage.Apply("Is constant!");
@@ -157,13 +157,13 @@ namespace Deutsch {
             {
                 return __in => 
                 {
-                    var m = __in;
+                    var oracle = __in;
                     var n = Allocate.Apply(1L);
                     var __allocationSucceeded0 = true;
                     try
                     {
                         MicrosoftQuantumIntrinsicH.Apply(n[0L]);
-                        m.Apply(n);
+                        oracle.Apply(n);
                         MicrosoftQuantumIntrinsicH.Apply(n[0L]);
                         var v = MicrosoftQuantumIntrinsicM.Apply(n[0L]);
                         if (v == global::Microsoft.Quantum.Simulation.Core.Result.Zero)
@@ -263,13 +263,13 @@ namespace Deutsch {
             {
                 return __in => 
                 {
-                    var m = __in;
+                    var oracle = __in;
                     var n = Allocate.Apply(2L);
                     var __allocationSucceeded0 = true;
                     try
                     {
                         ApplyH.Apply((n, 2L));
-                        m.Apply(n);
+                        oracle.Apply(n);
                         MicrosoftQuantumIntrinsicH.Apply(n[1L]);
                         var v = MicrosoftQuantumIntrinsicM.Apply(n[1L]);
                         if (v == global::Microsoft.Quantum.Simulation.Core.Result.Zero)
