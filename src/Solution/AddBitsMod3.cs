@@ -41,7 +41,7 @@ namespace Solution {
             get;
             set;
         }
-        protected IUnitary<Qubit> MicrosoftQuantumPrimitiveX {
+        protected IUnitary<Qubit> MicrosoftQuantumIntrinsicX {
             get;
             set;
         }
@@ -65,14 +65,14 @@ namespace Solution {
                 // This pair adds 1 mod 3 when the query bit is set. qubit flips while result is 0,
                 // then result flips while qubit is 0. So (0,0) becomes (1,0), (1,0) becomes (0,1),
                 // and (0,1) becomes (0,0). The state (1,1) is never changed.
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
                 // Even loop indices apply the pair a second time, so that bit adds 2. Odd indices
                 // add 1. With N = 3 and all bits set, the total is 2 + 1 + 2 = 5, which leaves 2.
                 if ((index % 2L == 0L))
                 {
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
                 }
             } return QVoid.Instance;
 
@@ -95,11 +95,11 @@ namespace Solution {
                 // here.
                 if ((index % 2L == 0L))
                 {
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
                 }
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Apply((new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit));
             } return QVoid.Instance;
 
         };
@@ -115,12 +115,12 @@ namespace Solution {
             foreach (var index in new QRange(0L, N - 1L))
             {
                 var bitIndex = ((N - 1L) - index);
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
                 if ((index % 2L == 0L))
                 {
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
                 }
             } return QVoid.Instance;
 
@@ -139,11 +139,11 @@ namespace Solution {
                 var bitIndex = ((N - 1L) - index);
                 if ((index % 2L == 0L))
                 {
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
-                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
+                    MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
                 }
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
-                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumPrimitiveX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], qubit}), result)));
+                MicrosoftQuantumCanonControlledOnBitString.Apply<IUnitary>((new QArray<bool>(new bool[]{true, false}), MicrosoftQuantumIntrinsicX)).Adjoint.Controlled.Apply((ctrls, (new QArray<Qubit>(new Qubit[]{queryRegister[bitIndex], result}), qubit)));
             } return QVoid.Instance;
 
         };
@@ -154,7 +154,7 @@ namespace Solution {
         public override void Init() {
             Length = this.Factory.Get<ICallable>(typeof(global::Microsoft.Quantum.Core.Length<>));
             MicrosoftQuantumCanonControlledOnBitString = this.Factory.Get<ICallable>(typeof(global::Microsoft.Quantum.Canon.ControlledOnBitString<>));
-            MicrosoftQuantumPrimitiveX = this.Factory.Get<IUnitary<Qubit>>(typeof(global::Microsoft.Quantum.Intrinsic.X));
+            MicrosoftQuantumIntrinsicX = this.Factory.Get<IUnitary<Qubit>>(typeof(global::Microsoft.Quantum.Intrinsic.X));
             RangeReverse = this.Factory.Get<ICallable<QRange,QRange>>(typeof(global::Microsoft.Quantum.Core.RangeReverse));
         }
         public override IApplyData __dataIn((IQArray<Qubit>,IQArray<Qubit>) data) => new In(data);

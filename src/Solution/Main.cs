@@ -18,17 +18,17 @@ namespace Solution {
 
         protected Release Release { get; set; }
 
-        protected IUnitary<Qubit> MicrosoftQuantumPrimitiveX { get; set; }
+        protected IUnitary<Qubit> MicrosoftQuantumIntrinsicX { get; set; }
 
         protected IUnitary<(IQArray<Qubit>, Qubit)> Solve { get; set; }
 
-        protected ICallable<Qubit, Result> MicrosoftQuantumPrimitiveM { get; set; }
+        protected ICallable<Qubit, Result> MicrosoftQuantumIntrinsicM { get; set; }
 
-        protected ICallable<string, QVoid> MicrosoftQuantumPrimitiveMessage { get; set; }
+        protected ICallable<string, QVoid> MicrosoftQuantumIntrinsicMessage { get; set; }
 
-        protected ICallable<IQArray<Qubit>, QVoid> MicrosoftQuantumPrimitiveResetAll { get; set; }
+        protected ICallable<IQArray<Qubit>, QVoid> MicrosoftQuantumIntrinsicResetAll { get; set; }
 
-        protected ICallable<Qubit, QVoid> MicrosoftQuantumPrimitiveReset { get; set; }
+        protected ICallable<Qubit, QVoid> MicrosoftQuantumIntrinsicReset { get; set; }
 
         public override Func<QVoid, QVoid> Body => (QVoid __in__) => {
             // Three register qubits plus one answer qubit, all starting in the zero state.
@@ -39,22 +39,22 @@ namespace Solution {
                 try {
                     // Flipping all three qubits from zero sets the register to all ones, the fixed
                     // input passed to Solve.
-                    MicrosoftQuantumPrimitiveX.Apply(q[0]);
-                    MicrosoftQuantumPrimitiveX.Apply(q[1]);
-                    MicrosoftQuantumPrimitiveX.Apply(q[2]);
+                    MicrosoftQuantumIntrinsicX.Apply(q[0]);
+                    MicrosoftQuantumIntrinsicX.Apply(q[1]);
+                    MicrosoftQuantumIntrinsicX.Apply(q[2]);
                     Solve.Apply((q,aux));
                     // Solve is expected to leave the answer on aux; One is read as divisible,
                     // anything else as not.
-                    Result result = MicrosoftQuantumPrimitiveM.Apply(aux);
+                    Result result = MicrosoftQuantumIntrinsicM.Apply(aux);
                     if (result == Result.One) {
-                        MicrosoftQuantumPrimitiveMessage.Apply("Divisible");
+                        MicrosoftQuantumIntrinsicMessage.Apply("Divisible");
                     } else {
-                        MicrosoftQuantumPrimitiveMessage.Apply("Nope");
+                        MicrosoftQuantumIntrinsicMessage.Apply("Nope");
                     }
                     // Qubits must be back in the zero state before Release; reset both the
                     // register and the answer qubit after measuring.
-                    MicrosoftQuantumPrimitiveResetAll.Apply(q);
-                    MicrosoftQuantumPrimitiveReset.Apply(aux);
+                    MicrosoftQuantumIntrinsicResetAll.Apply(q);
+                    MicrosoftQuantumIntrinsicReset.Apply(aux);
                 } catch {
                     // A failure inside the body skips Release, so qubits left in an unknown state
                     // are not handed back to the simulator.
@@ -78,12 +78,12 @@ namespace Solution {
         public override void Init() {
             Allocate = Factory.Get<Allocate>(typeof(Allocate));
             Release = Factory.Get<Release>(typeof(Release));
-            MicrosoftQuantumPrimitiveX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Intrinsic.X));
+            MicrosoftQuantumIntrinsicX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Intrinsic.X));
             Solve = Factory.Get<IUnitary<(IQArray<Qubit>, Qubit)>>(typeof(Solve));
-            MicrosoftQuantumPrimitiveM = Factory.Get<ICallable<Qubit, Result>>(typeof(Microsoft.Quantum.Intrinsic.M));
-            MicrosoftQuantumPrimitiveMessage = Factory.Get<ICallable<string, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.Message));
-            MicrosoftQuantumPrimitiveResetAll = Factory.Get<ICallable<IQArray<Qubit>, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.ResetAll));
-            MicrosoftQuantumPrimitiveReset = Factory.Get<ICallable<Qubit, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.Reset));
+            MicrosoftQuantumIntrinsicM = Factory.Get<ICallable<Qubit, Result>>(typeof(Microsoft.Quantum.Intrinsic.M));
+            MicrosoftQuantumIntrinsicMessage = Factory.Get<ICallable<string, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.Message));
+            MicrosoftQuantumIntrinsicResetAll = Factory.Get<ICallable<IQArray<Qubit>, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.ResetAll));
+            MicrosoftQuantumIntrinsicReset = Factory.Get<ICallable<Qubit, QVoid>>(typeof(Microsoft.Quantum.Intrinsic.Reset));
         }
 
         public override IApplyData __dataIn(QVoid data) => data;

@@ -59,7 +59,7 @@ namespace Solution
 
         protected ICallable Length { get; set; }
 
-        protected IUnitary<Qubit> MicrosoftQuantumPrimitiveX { get; set; }
+        protected IUnitary<Qubit> MicrosoftQuantumIntrinsicX { get; set; }
 
         protected ICallable<QRange, QRange> RangeReverse { get; set; }
 
@@ -77,12 +77,12 @@ namespace Solution
                 // Target bit n-1-i flips only when bits 0 through top are all one, which is
                 // exactly when a carry reaches it; 1 (0b011 in three qubits) becomes 4 (0b100).
                 var top = num - 1L - 1L - i;
-                MicrosoftQuantumPrimitiveX.Controlled.Apply((array.Slice(new QRange(0L, top)), array[num - 1L - i]));
+                MicrosoftQuantumIntrinsicX.Controlled.Apply((array.Slice(new QRange(0L, top)), array[num - 1L - i]));
             }
 
             // The lowest bit always flips, and this must come after the carries, which read its
             // old value.
-            MicrosoftQuantumPrimitiveX.Apply(array[0L]);
+            MicrosoftQuantumIntrinsicX.Apply(array[0L]);
 
             return QVoid.Instance;
         };
@@ -93,12 +93,12 @@ namespace Solution
 
             // Undoes the steps of Body in reverse order, lowest bit first, then the carries from
             // bit 1 upward, which subtracts one modulo 2^n.
-            MicrosoftQuantumPrimitiveX.Adjoint.Apply(array[0L]);
+            MicrosoftQuantumIntrinsicX.Adjoint.Apply(array[0L]);
 
             foreach (var i in RangeReverse.Apply(new QRange(0L, num - 2L)))
             {
                 var top = num - 1L - 1L - i;
-                MicrosoftQuantumPrimitiveX.Controlled.Adjoint.Apply((array.Slice(new QRange(0L, top)), array[num - 1L - i]));
+                MicrosoftQuantumIntrinsicX.Controlled.Adjoint.Apply((array.Slice(new QRange(0L, top)), array[num - 1L - i]));
             }
 
             return QVoid.Instance;
@@ -113,9 +113,9 @@ namespace Solution
             foreach (var i in new QRange(0L, num - 2L))
             {
                 var top = num - 1L - 1L - i;
-                MicrosoftQuantumPrimitiveX.Controlled.Controlled.Apply((Controls, (array.Slice(new QRange(0L, top)), array[num - 1L - i])));
+                MicrosoftQuantumIntrinsicX.Controlled.Controlled.Apply((Controls, (array.Slice(new QRange(0L, top)), array[num - 1L - i])));
             }
-            MicrosoftQuantumPrimitiveX.Controlled.Apply((Controls, array[0L]));
+            MicrosoftQuantumIntrinsicX.Controlled.Apply((Controls, array[0L]));
             return QVoid.Instance;
         };
 
@@ -123,11 +123,11 @@ namespace Solution
         {
             var (Controls, array) = args;
             var num = array.Length;
-            MicrosoftQuantumPrimitiveX.Adjoint.Controlled.Apply((Controls, array[0L]));
+            MicrosoftQuantumIntrinsicX.Adjoint.Controlled.Apply((Controls, array[0L]));
             foreach (var i in RangeReverse.Apply(new QRange(0L, num - 2L)))
             {
                 var top = num - 1L - 1L - i;
-                MicrosoftQuantumPrimitiveX.Controlled.Adjoint.Controlled.Apply((Controls, (array.Slice(new QRange(0L, top)), array[num - 1L - i])));
+                MicrosoftQuantumIntrinsicX.Controlled.Adjoint.Controlled.Apply((Controls, (array.Slice(new QRange(0L, top)), array[num - 1L - i])));
             }
             return QVoid.Instance;
         };
@@ -135,7 +135,7 @@ namespace Solution
         public override void Init()
         {
             Length = Factory.Get<ICallable>(typeof(Microsoft.Quantum.Core.Length<>));
-            MicrosoftQuantumPrimitiveX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Intrinsic.X));
+            MicrosoftQuantumIntrinsicX = Factory.Get<IUnitary<Qubit>>(typeof(Microsoft.Quantum.Intrinsic.X));
             RangeReverse = Factory.Get<ICallable<QRange, QRange>>(typeof(Microsoft.Quantum.Core.RangeReverse));
         }
 
