@@ -61,8 +61,7 @@ namespace Solution
                 {
                     // The input is the number register and a helper array. The body reads anc[0]
                     // and anc[1], so anc needs at least two qubits.
-                    var (q,qvec) = __in__;
-                    var (inputRegister,anc) = (q,qvec);
+                    var (inputRegister,anc) = __in__;
                     
                     MicrosoftQuantumIntrinsicH.Apply(anc[0L]);
                     
@@ -100,8 +99,7 @@ namespace Solution
                 // means changing this order to match.
                 return (__in__) =>
                 {
-                    var (q,qvec) = __in__;
-                    var (inputRegister,anc) = (q,qvec);
+                    var (inputRegister,anc) = __in__;
                     var invRegister = new LittleEndian(anc);
                     
                     // The adjoint of the adjoint is the forward QFT. It cancels the inverse QFT
@@ -131,8 +129,7 @@ namespace Solution
                 // ctls are not all set, the registers are left alone.
                 return (__in__) =>
                 {
-                    var (ctls,(q,qvec)) = __in__;
-                    var (inputRegister,anc) = (q,qvec);
+                    var (ctls,(inputRegister,anc)) = __in__;
                     
                     MicrosoftQuantumIntrinsicH.Controlled.Apply((ctls, anc[0L]));
                     
@@ -160,8 +157,7 @@ namespace Solution
                 // Runs the same reverse sequence as AdjointBody, with ctls added to every gate.
                 return (__in__) =>
                 {
-                    var (ctls,(q,qvec)) = __in__;
-                    var (inputRegister,anc) = (q,qvec);
+                    var (ctls,(inputRegister,anc)) = __in__;
                     var invRegister = new LittleEndian(anc);
                     
                     MicrosoftQuantumCanonQFTLE.Adjoint.Adjoint.Controlled.Apply((ctls, invRegister));

@@ -171,9 +171,7 @@ namespace SuperdenseCoding {
                 // encode must run before decode on the same pair; decode reads whatever state
                 // encode leaves on alice and bob.
                 this.encode.Apply(new ValueTuple<Qubit,Qubit,long,long>(alice, bob, bit1, bit2));
-                (long, long ) result = this.decode.Apply(new ValueTuple<Qubit,Qubit>(alice, bob));
-                var (bit11,bit21) = result;
-                return (bit11,bit21);
+                return this.decode.Apply(new ValueTuple<Qubit,Qubit>(alice, bob));
             }
 
             catch
