@@ -480,6 +480,3 @@
     }
 
 }
-namespace HGate
-{
-}
