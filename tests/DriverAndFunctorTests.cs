@@ -6,8 +6,8 @@ using static Tests.Runs;
 
 namespace Tests
 {
-    /// <summary>The rules the jobs rest on: the driver's error paths, exceptions reaching the caller, and the functors of the project's unitaries.</summary>
-    public class RuleTests
+    /// <summary>The driver's error paths, exceptions reaching the caller, and the functors of the project's unitaries.</summary>
+    public class DriverAndFunctorTests
     {
         private readonly QuantumSimulator sim = new QuantumSimulator();
 

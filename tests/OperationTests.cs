@@ -9,8 +9,8 @@ using static Tests.Runs;
 
 namespace Tests
 {
-    /// <summary>One test for each job, run on a QuantumSimulator through the operation's static Run or the driver.</summary>
-    public class JobTests
+    /// <summary>The operations run on a QuantumSimulator through their static Run or the driver, a test for each group.</summary>
+    public class OperationTests
     {
         private readonly QuantumSimulator sim = new QuantumSimulator();
 
