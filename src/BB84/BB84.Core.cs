@@ -48,7 +48,7 @@ namespace BB84
                 var @compose = ((new QArray<Int64>((ConvertResultinIntArray.Apply((((@res)?.Copy()), n))))));
                 // Sized n because at most every position can match. Slots beyond count stay unset
                 // and are trimmed off on return.
-                var simillar = (QArray<Int64>.Create(n));
+                var similar = (QArray<Int64>.Create(n));
                 var @count = (0L);
                 // Inclusive range 0..n-1. AliceBits, AliceBase and BobBase must each hold at least
                 // n entries, or indexing throws.
@@ -59,7 +59,7 @@ namespace BB84
                     // indices 0 and 2, so count is 2.
                     if ((((@AliceBase))[@i] == ((@BobBase))[@i]))
                     {
-                        ((simillar)).Modify(@count, ((@AliceBits))[@i]);
+                        ((similar)).Modify(@count, ((@AliceBits))[@i]);
                         count += 1L;
                     }
                 }
@@ -68,7 +68,7 @@ namespace BB84
                 MicrosoftQuantumIntrinsicResetAll.Apply(@qubits);
                 // QRange is inclusive, so this keeps the first count entries. When no bases match,
                 // count is 0 and the range 0..-1 is empty, giving an empty key.
-                return ((simillar)?.Slice(new QRange(0L, count  - 1L)));
+                return ((similar)?.Slice(new QRange(0L, count  - 1L)));
             }
             catch
             {
